@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace icpUI
@@ -13,8 +14,9 @@ namespace icpUI
         public static double[,] Read(string filename, int sample = 1, int multiplier = 1)
         {
             string s = filename.Substring(filename.Length - 3);
-            // Splitting on '\n' alone leaves any '\r' at the end of each line's last field.
-            string[] lines = System.IO.File.ReadAllText(filename).Split('\n');
+            // Splitting on '\n' alone leaves any '\r' at the end of each line's last field. The
+            // white space at the end is trimmed, so every line after the header is a data line.
+            string[] lines = System.IO.File.ReadAllText(filename).TrimEnd().Split('\n');
             double[,] cloud;
             double[,] cloudRAW;
 
@@ -23,17 +25,15 @@ namespace icpUI
                 case "pcd":
 
                     // pcd has 9 header lines, so point i is read from line i*sample + 9.
-                    cloud = new double[lines.Length / sample - 9, 3];
+                    cloud = new double[(lines.Length - 9 + sample - 1) / sample, 3];
 
 
-                    for (int i = 0; i < lines.Length / sample - 10; i = i + 1)
+                    for (int i = 0; i < cloud.GetLength(0); i = i + 1)
                     {
                         string[] coordinates = lines[i * sample + 9].Split(new Char[] { ' ' });
                         for (int k = 0; k < 3; k++)
                         {
-                            // Turning '.' into ',' and parsing in the current culture expects a
-                            // culture whose decimal mark is a comma.
-                            cloud[i, k] = Convert.ToDouble(coordinates[k].Replace('.', ',')) * multiplier;
+                            cloud[i, k] = Convert.ToDouble(coordinates[k], CultureInfo.InvariantCulture) * multiplier;
                         }
                     }
                     break;
@@ -41,15 +41,15 @@ namespace icpUI
                 case "csv":
                     // csv has one header line. Columns 1 to 3 hold x, y, z and column 0 is
                     // skipped.
-                    cloud = new double[lines.Length / sample - 2, 3];
+                    cloud = new double[(lines.Length - 1 + sample - 1) / sample, 3];
 
-                    for (int i = 1; i < lines.Length / sample - 2; i = i + 1)
+                    for (int i = 0; i < cloud.GetLength(0); i = i + 1)
                     {
                         string[] coordinates = lines[i * sample + 1].Split(new Char[] { ',' });
                         for (int k = 1; k < 4; k++)
                         {
 
-                            cloud[i - 1, k - 1] = Convert.ToDouble(coordinates[k].Replace('.', ',')) * multiplier;
+                            cloud[i, k - 1] = Convert.ToDouble(coordinates[k], CultureInfo.InvariantCulture) * multiplier;
                         }
                     }
                     break;
@@ -58,10 +58,10 @@ namespace icpUI
 
                     // ply has 23 header lines. Reading stops at the first line with three or fewer
                     // space-separated fields.
-                    cloudRAW = new double[lines.Length / sample - 23, 3];
+                    cloudRAW = new double[(lines.Length - 23 + sample - 1) / sample, 3];
 
                     int row;
-                    for (row = 1; row < lines.Length / sample - 23; row = row + 1)
+                    for (row = 0; row < cloudRAW.GetLength(0); row = row + 1)
                     {
                         string[] coordinates = lines[row * sample + 23].Split(new Char[] { ' ' });
                         if (coordinates.Length > 3)
@@ -69,7 +69,7 @@ namespace icpUI
 
                             for (int k = 1; k < 4; k++)
                             {
-                                cloudRAW[row - 1, k - 1] = Convert.ToDouble(coordinates[k - 1].Replace('.', ',')) * multiplier;
+                                cloudRAW[row, k - 1] = Convert.ToDouble(coordinates[k - 1], CultureInfo.InvariantCulture) * multiplier;
                             }
                         }
                         else
@@ -79,8 +79,8 @@ namespace icpUI
 
                     }
 
-                    // Keeps at most row + 1 rows of the raw buffer.
-                    cloud = new double[Math.Min(row + 1, cloudRAW.GetLength(0)), 3];
+                    // Keeps the row vertices read before the stop.
+                    cloud = new double[row, 3];
 
                     for (int j = 0; j < cloud.GetLength(0); j++)
                     {
@@ -101,7 +101,7 @@ namespace icpUI
 
         /// <summary>
         /// Writes both clouds to one ASCII file, with the header first, then cloud rows, then
-        /// cloud2 rows. "N6" gives six decimals, and commas become dots.
+        /// cloud2 rows, with six decimals and '.' as the decimal mark.
         /// </summary>
         public static void Write(string filename, double[,] cloud, double[,] cloud2)
         {
@@ -113,23 +113,23 @@ namespace icpUI
             // This single entry holds the whole header with embedded '\n', so the file gets
             // several header lines followed by length1 + length2 point lines.
             lines[0] =
-"VERSION .5\nFIELDS x y z\nSIZE 4 4 4\nTYPE F F F\nCOUNT 1 1 1\n"
+"VERSION .5\nFIELDS x y z\nSIZE 4 4 4\nTYPE F F F\nCOUNT 1 1 1\nWIDTH "
 + (length1 + length2).ToString()
-+ "\nHEIGHT 1\nPOINTS" + (length1 + length2).ToString()
++ "\nHEIGHT 1\nPOINTS " + (length1 + length2).ToString()
 + "\nDATA ascii";
 
 
             for (int i = 0; i < length1; i++)
             {
-                lines[i + 1] = (cloud[i, 0].ToString("N6") + " "
-                + cloud[i, 1].ToString("N6") + " "
-                + cloud[i, 2].ToString("N6")).Replace(',', '.');
+                lines[i + 1] = (cloud[i, 0].ToString("F6", CultureInfo.InvariantCulture) + " "
+                + cloud[i, 1].ToString("F6", CultureInfo.InvariantCulture) + " "
+                + cloud[i, 2].ToString("F6", CultureInfo.InvariantCulture));
             }
             for (int i = 0; i < length2; i++)
             {
-                lines[length1 + i + 1] = (cloud2[i, 0].ToString("N6") + " "
-                + cloud2[i, 1].ToString("N6") + " "
-                + cloud2[i, 2].ToString("N6")).Replace(',', '.');
+                lines[length1 + i + 1] = (cloud2[i, 0].ToString("F6", CultureInfo.InvariantCulture) + " "
+                + cloud2[i, 1].ToString("F6", CultureInfo.InvariantCulture) + " "
+                + cloud2[i, 2].ToString("F6", CultureInfo.InvariantCulture));
             }
 
             System.IO.File.WriteAllLines(filename, lines);
