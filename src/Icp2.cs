@@ -26,10 +26,6 @@ namespace icpUI
 
         public int[] closest;
 
-        // SVD - matrix
-        private Svd svd0;
-        private double[] t0;
-
 
         public double alpha;
         public double beta;
@@ -145,8 +141,8 @@ namespace icpUI
 
         }
         /// <summary>
-        /// Applies svd0 and t0 into a new array and leaves clo unchanged. svd0 and t0 must be set
-        /// before this is called.
+        /// Applies the last Run's rotation and translation into a new array and leaves clo
+        /// unchanged.
         /// </summary>
         public double[,] Res(double[,] clo)
         {
@@ -156,15 +152,15 @@ namespace icpUI
             {
                 for (int j = 0; j < 3; j++)
                 {
-                    res[i, j] = (clo[i,0] * svd0.R[j,0] + clo[i,1] * svd0.R[j,1]
-                    + clo[i,2] * svd0.R[j,2] + t0[j]);
+                    res[i, j] = (clo[i,0] * svd.R[j,0] + clo[i,1] * svd.R[j,1]
+                    + clo[i,2] * svd.R[j,2] + translation[j]);
                 }
             }
             return res;
         }
         /// <summary>
-        /// H[j,i] sums d[k][j] * match[k][i] over the sampled pairs, using raw coordinates rather
-        /// than the centred copies.
+        /// H[j,i] sums d[k][j] * match[k][i] over the sampled pairs, each taken about its
+        /// centroid.
         /// </summary>
         private void FindH()
         {
@@ -178,7 +174,7 @@ namespace icpUI
                     // that is every point.
                     for (int k = 0; k < n2/sample; k++)
                     {
-                        H[j, i] += KDclosest[k, i] * d_cloud[k*sample+offset, j];
+                        H[j, i] += (KDclosest[k, i] - m_centroid[i]) * d_cloud_cen[k*sample+offset, j];
                     }
                 }
             }

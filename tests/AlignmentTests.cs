@@ -25,7 +25,7 @@ namespace icpUI
         [Fact]
         public void StartAndRunBringTheMovedCloudBackOntoTheModel()
         {
-            double[,] cloud = Cloud(500, 0);
+            double[,] cloud = Cloud(500, 5);
             Icp2 icp = new Icp2();
             icp.InitPar(cloud, cloud, 0.1, 0, 0.1);
             icp.MakeTree();
@@ -46,6 +46,74 @@ namespace icpUI
                 farthest = Math.Max(farthest, Math.Sqrt(dx * dx + dy * dy + dz * dz));
             }
             Assert.True(farthest < 0.01, "a point ended " + farthest + " from its original");
+        }
+
+        [Fact]
+        public void ResAppliesTheLastRunsMoveToTheCloudBeforeIt()
+        {
+            double[,] cloud = Cloud(300, 5);
+            double[,] moved = Cloud(300, 5);
+            for (int i = 0; i < 300; i++)
+            {
+                moved[i, 0] += 0.2;
+            }
+            Icp2 icp = new Icp2();
+            icp.Init(cloud, moved);
+            icp.Run();
+            icp.Run();
+            double[,] before = (double[,])icp.d_cloud.Clone();
+            icp.Run();
+
+            double[,] res = icp.Res(before);
+            for (int i = 0; i < 300; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    Assert.InRange(res[i, j] - icp.d_cloud[i, j], -1e-9, 1e-9);
+                }
+            }
+        }
+
+        [Fact]
+        public void NaiveClosestReturnsAStoredPointWhenAskedForIt()
+        {
+            double[,] cloud = Cloud(300, 0);
+            KDtree kd = new KDtree(cloud);
+            for (int i = 0; i < 300; i++)
+            {
+                double[] point = { cloud[i, 0], cloud[i, 1], cloud[i, 2] };
+                Assert.Equal(point, kd.NaiveClosest(kd, point));
+            }
+        }
+
+        [Fact]
+        public void SvdGivesTheRotationBetweenPointsAndTheirTurnedCopies()
+        {
+            // A turn of 0.3 about z after a turn of 0.2 about x.
+            double cz = Math.Cos(0.3), sz = Math.Sin(0.3), cx = Math.Cos(0.2), sx = Math.Sin(0.2);
+            double[,] rotation = { { cz, -sz * cx, sz * sx }, { sz, cz * cx, -cz * sx }, { 0, sx, cx } };
+            double[,] cloud = Cloud(100, 0);
+            double[,] H = new double[3, 3];
+            for (int k = 0; k < 100; k++)
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    double turned = rotation[i, 0] * cloud[k, 0] + rotation[i, 1] * cloud[k, 1] + rotation[i, 2] * cloud[k, 2];
+                    for (int j = 0; j < 3; j++)
+                    {
+                        H[j, i] += cloud[k, j] * turned;
+                    }
+                }
+            }
+
+            double[,] R = new Svd(H).R;
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    Assert.InRange(R[i, j] - rotation[i, j], -1e-6, 1e-6);
+                }
+            }
         }
     }
 }
