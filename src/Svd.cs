@@ -57,6 +57,17 @@ namespace icpUI
 
             // Multiply returns the transpose of the product, so r = (U·Vᵀ)ᵀ = V·Uᵀ.
             r = Multiply(u, Transpose(v));
+            // A reflection (det -1) is turned into the nearest rotation by reversing the column of
+            // U for the smallest singular value.
+            if (r[0, 0] * (r[1, 1] * r[2, 2] - r[1, 2] * r[2, 1]) - r[0, 1] * (r[1, 0] * r[2, 2] - r[1, 2] * r[2, 0])
+                + r[0, 2] * (r[1, 0] * r[2, 1] - r[1, 1] * r[2, 0]) < 0)
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    u[i, 2] = -u[i, 2];
+                }
+                r = Multiply(u, Transpose(v));
+            }
 
         }
         private double[,] Transpose(double[,] m)
@@ -95,8 +106,8 @@ namespace icpUI
         }
         /// <summary>
         /// Column k of V is an eigenvector for evHtH[k]. The rows of HᵀH - λI are normalised, and
-        /// the longer of the cross products of rows 0 and 1 or rows 0 and 2 is perpendicular to
-        /// them. Rows shorter than 1e-6 are zeroed.
+        /// the longest of the cross products of rows 0 and 1, rows 0 and 2 or rows 1 and 2 is
+        /// perpendicular to them. Rows shorter than 1e-6 are zeroed.
         /// </summary>
         private void GetV()
         {
@@ -104,6 +115,7 @@ namespace icpUI
             this.v = new double[3, 3];
             double[,] a = new double[3, 3];
             double[,] b = new double[3, 3];
+            double[,] c = new double[3, 3];
 
             for (int k = 0; k < 3; k++)
             {
@@ -150,11 +162,24 @@ namespace icpUI
                 b[1, k] = HH[0, 2] * HH[2, 0] - HH[2, 2] * HH[0, 0];
                 b[2, k] = HH[0, 0] * HH[2, 1] - HH[2, 0] * HH[0, 1];
 
+                c[0, k] = HH[1, 1] * HH[2, 2] - HH[2, 1] * HH[1, 2];
+                c[1, k] = HH[1, 2] * HH[2, 0] - HH[2, 2] * HH[1, 0];
+                c[2, k] = HH[1, 0] * HH[2, 1] - HH[2, 0] * HH[1, 1];
+
                 double aa = Math.Sqrt(a[0, k] * a[0, k] + a[1, k] * a[1, k] + a[2, k] * a[2, k]);
                 double bb = Math.Sqrt(b[0, k] * b[0, k] + b[1, k] * b[1, k] + b[2, k] * b[2, k]);
-                // If both cross products have zero length, the division by bb fills the column
-                // with NaN.
-                if (aa > bb)
+                double cc = Math.Sqrt(c[0, k] * c[0, k] + c[1, k] * c[1, k] + c[2, k] * c[2, k]);
+                // Row 0 is zero when the x axis is an eigenvector, and then only rows 1 and 2 give
+                // it. If all three cross products have zero length, as for a repeated eigenvalue,
+                // the division by bb fills the column with NaN.
+                if (cc > aa && cc > bb)
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        v[i, k] = (c[i, k]) / cc;
+                    }
+                }
+                else if (aa > bb)
                 {
                     for (int i = 0; i < 3; i++)
                     {
@@ -206,8 +231,8 @@ namespace icpUI
             double p = (3 * a_ * c - b * b) / (9 * a_ * a_);
             double q = (9 * a_ * b * c - 27 * a_ * a_ * d - 2 * b * b * b) / (54 * a_ * a_ * a_);
 
-            Complex X = Complex.Pow((q + Complex.Sqrt(p * p * p + q * q)), (1.0f / 3.0f));
-            Complex Y = Complex.Pow((q - Complex.Sqrt(p * p * p + q * q)), (1.0f / 3.0f));
+            Complex X = Complex.Pow((q + Complex.Sqrt(p * p * p + q * q)), (1.0 / 3.0));
+            Complex Y = Complex.Pow((q - Complex.Sqrt(p * p * p + q * q)), (1.0 / 3.0));
 
             lambda[0] = (X + Y - b / (3 * a_)).Real;
             lambda[1] = (-(X + Y) / 2.0 - b / (3 * a_) + Complex.ImaginaryOne * Math.Sqrt(3) * (X - Y) / 2.0).Real;

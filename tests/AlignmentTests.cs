@@ -115,5 +115,36 @@ namespace icpUI
                 }
             }
         }
+
+        [Fact]
+        public void SvdGivesNoTurnForADiagonalHAndNoMirrorForMirroredPoints()
+        {
+            double[,] R = new Svd(new double[,] { { 3, 0, 0 }, { 0, 2, 0 }, { 0, 0, 1 } }).R;
+            for (int i = 0; i < 3; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                {
+                    Assert.InRange(R[i, j] - (i == j ? 1 : 0), -1e-9, 1e-9);
+                }
+            }
+
+            // The copies swap x and y, a mirror, and the nearest rotation has det 1.
+            double[,] cloud = Cloud(100, 0);
+            double[,] H = new double[3, 3];
+            for (int k = 0; k < 100; k++)
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    for (int j = 0; j < 3; j++)
+                    {
+                        H[j, i] += cloud[k, j] * cloud[k, i == 2 ? 2 : 1 - i];
+                    }
+                }
+            }
+            R = new Svd(H).R;
+            double det = R[0, 0] * (R[1, 1] * R[2, 2] - R[1, 2] * R[2, 1]) - R[0, 1] * (R[1, 0] * R[2, 2] - R[1, 2] * R[2, 0])
+                + R[0, 2] * (R[1, 0] * R[2, 1] - R[1, 1] * R[2, 0]);
+            Assert.InRange(det, 1 - 1e-6, 1 + 1e-6);
+        }
     }
 }
