@@ -98,7 +98,14 @@ namespace icpUI
                 nextClos = closest;
             }
 
-            // Ties on the split coordinate go right.
+            // Rows equal to the pivot on the split coordinate lie on both sides, so a tie follows
+            // both paths and keeps the nearer answer.
+            if (Point[d] == root.point[d])
+            {
+                double[] leftClos = NaiveClosest(root.left, Point, Depth + 1, nextClos);
+                double[] rightClos = NaiveClosest(root.right, Point, Depth + 1, nextClos);
+                return Dist(Point, leftClos) < Dist(Point, rightClos) ? leftClos : rightClos;
+            }
             if (Point[d] < root.point[d])
             {
                 return NaiveClosest(root.left, Point, Depth + 1, nextClos);

@@ -22,16 +22,22 @@ namespace icpUI
             return cloud;
         }
 
-        [Fact]
-        public void StartAndRunBringTheMovedCloudBackOntoTheModel()
+        [Theory]
+        [InlineData(false, 30)]
+        [InlineData(true, 100)]
+        public void StartAndRunBringTheMovedCloudBackOntoTheModel(bool flat, int runs)
         {
             double[,] cloud = Cloud(500, 5);
+            for (int i = 0; flat && i < 500; i++)
+            {
+                cloud[i, 2] = 5;
+            }
             Icp2 icp = new Icp2();
             icp.InitPar(cloud, cloud, 0.1, 0, 0.1);
             icp.MakeTree();
             icp.Run();
             double firstE = icp.E;
-            for (int i = 0; i < 29; i++)
+            for (int i = 1; i < runs; i++)
             {
                 icp.Run();
             }
@@ -74,10 +80,16 @@ namespace icpUI
             }
         }
 
-        [Fact]
-        public void NaiveClosestReturnsAStoredPointWhenAskedForIt()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void NaiveClosestReturnsAStoredPointWhenAskedForIt(bool flat)
         {
             double[,] cloud = Cloud(300, 0);
+            for (int i = 0; flat && i < 300; i++)
+            {
+                cloud[i, 2] = 0;
+            }
             KDtree kd = new KDtree(cloud);
             for (int i = 0; i < 300; i++)
             {
