@@ -73,8 +73,9 @@ namespace icpUI
         /// <returns></returns> closest node
         public double[] NaiveClosest(KDtree root, double[] Point, int Depth = 0, double[] closest = null)
         {
-            // Follows a single path from root to a leaf and keeps the nearer of the candidate and
-            // each node passed. An empty root with no candidate returns null.
+            // Follows a single path from root to a leaf, branching only on a tie, and keeps the
+            // nearer of the candidate and each node passed. An empty root with no candidate
+            // returns null.
             if (root.n <= 0)
             {
                 return closest;
