@@ -42,7 +42,7 @@ namespace icpUI
 
         public Icp2() {
             closest = new int[1000];
-            for (int i = 0; i < 1000; i++)
+            for (int i = 0; i < closest.Length; i++)
             {
                 closest[i] = -1;
             }
@@ -85,12 +85,11 @@ namespace icpUI
 
         /// <summary>
         /// E is the mean Euclidean distance between each d_cloud row and the KDclosest row of the
-        /// same index. DC holds the same distances per point.
+        /// same index.
         /// </summary>
         private void FindE()
         {
             double[] dist = new double[3];
-            double[] DC = new double[n2];
             E = 0;
             for (int i = 0; i < n2; i++)
             {
@@ -98,8 +97,6 @@ namespace icpUI
                 {
                     dist[j] = (KDclosest[i, j] - d_cloud[i,j]);
                 }
-                DC[i] = Math.Sqrt((dist[0]) * (dist[0]) + (dist[1]) * (dist[1]) + 
-                    (dist[2]) * (dist[2]));
                 E += Math.Sqrt((dist[0]) * (dist[0]) + (dist[1]) * (dist[1]) + 
                     (dist[2]) * (dist[2]));
             }
@@ -228,7 +225,7 @@ namespace icpUI
         {
             KDclosest = new double[n2/sample, 3];
 
-            double[] clo = new double[3];
+            double[] clo;
             double[] POINT = new double[3];
             for (int i = 0; i < n2/sample; i++)
             {

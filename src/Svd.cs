@@ -47,7 +47,6 @@ namespace icpUI
         public Svd(double[,] H)
         {
             h = H;
-            evHtH = new double[3];
 
             hth = this.Multiply((Transpose(H)), H);
             evHtH = Eigenvalues(hth);
